@@ -35,7 +35,7 @@ namespace Animeverwalter
         /// quotes; with single but no double quotes it uses double quotes. With both it becomes
         /// concat() of pieces: O'Brien "X" turns into concat('O', "'", 'Brien "X"').
         /// </summary>
-        private static string xpathLiteral(string value)
+        internal static string xpathLiteral(string value)
         {
             // A null name is treated as empty, so the query compares against an empty literal
             // instead of failing during concatenation.
@@ -111,9 +111,9 @@ namespace Animeverwalter
             {
                 button_specials.Text = "Episoden anzeigen";
                 // Child 6 holds the series folder, and the specials subfolder name from dbLoader
-                // is added to it with a trailing backslash. If the stored folder is "D:\\Serie\\"
-                // and specials is "Specials", the listing shows "D:\\Serie\\Specials\\".
-                specials = node.ChildNodes[6].InnerText + dbLoader.specials + "\\";
+                // is added to it with a trailing directory separator. If the stored folder is
+                // "D:\\Serie\\" and specials is "Specials", the listing shows "D:\\Serie\\Specials\\".
+                specials = node.ChildNodes[6].InnerText + dbLoader.specials + Path.DirectorySeparatorChar;
                 show = true;
             }
             else
@@ -386,11 +386,12 @@ namespace Animeverwalter
         }
 
         /// <summary>
-        /// Lists every file under the folder, subfolders included. The parameter hides the field,
-        /// so the field savepath remains the main folder even while specials are shown.
+        /// Lists every file under the folder, subfolders included. The field savepath follows the
+        /// listed folder, so play() and a drop use the specials folder while specials are shown.
         /// </summary>
         private void loadEpisodes(string savepath)
         {
+            this.savepath = savepath;
             try
             {
                 listBox_episodes.Items.Clear();

@@ -196,7 +196,7 @@ namespace Animeverwalter
             File.Copy((Directory.GetCurrentDirectory() + "\\Resources\\Export\\bg.png"), (savefilepath + "\\Animelist\\Resources\\Export\\bg.png"), true);
             writer.WriteLine("<html>");
             writer.WriteLine("<head>");
-            writer.WriteLine("<title>"+windowsUserSplit[1]+"'s Serienliste</title>");
+            writer.WriteLine("<title>"+windowsUserSplit[windowsUserSplit.Length - 1]+"'s Serienliste</title>");
             writer.WriteLine("<style>");
             writer.WriteLine("body{width:1000px; font:12px Verdana; color:white; background:url(Resources/Export/bg.png) repeat;}");
             writer.WriteLine("#content{width:80%; padding-left:300px;}");
@@ -216,7 +216,7 @@ namespace Animeverwalter
                 if (checkBox_export_original.Checked == true)
                     original_name = " ["+row.ChildNodes[1].InnerText+"]";
                 if (checkBox_export_typ.Checked == true)
-                    typ = "Originalname: " + row.ChildNodes[2].InnerText;
+                    typ = "Art: " + row.ChildNodes[2].InnerText;
                 if (checkBox_export_genre.Checked == true)
                     genre = "Genres: "+row.ChildNodes[3].InnerText;
                 if (checkBox_export_info.Checked == true)
@@ -235,12 +235,12 @@ namespace Animeverwalter
                 animecounter = root.ChildNodes.Count-1;
 
                 string cover_path_temp = cover_path;
-                // The extension is the text after the last dot, e.g. "cover.jpg" gives "jpg". A
-                // path with no dot yields the whole path.
+                // The extension is the text after the last dot, e.g. "cover.jpg" gives "jpg"; the
+                // copy is named series name + "." + extension. A path with no dot yields the whole path.
                 string[] cover_ending = cover_path_temp.Split('.');
                 string cover_extension = cover_ending[cover_ending.Length - 1];
                 if(cover_path != "")
-                    File.Copy(cover_path, (savefilepath + "\\Animelist\\Resources\\Covers\\" + name + cover_extension), true);
+                    File.Copy(cover_path, (savefilepath + "\\Animelist\\Resources\\Covers\\" + name + "." + cover_extension), true);
 
                 // As in the text export, every file under the episode folder counts as an episode.
                 string[] episodes = Directory.GetFiles(row.ChildNodes[6].InnerText, "*", SearchOption.AllDirectories);
@@ -249,7 +249,7 @@ namespace Animeverwalter
                 writer.WriteLine("<div id='anime'>");  
                 writer.WriteLine("<table border='0' width='600' cellspacing='0' cellpadding='0'><tr>");
                 if (cover_path != "")
-                    writer.WriteLine("<td><img src='Resources/Covers/" + name + cover_extension + "' width='280' height='280'></td>");
+                    writer.WriteLine("<td><img src='Resources/Covers/" + name + "." + cover_extension + "' width='280' height='280'></td>");
                 writer.WriteLine("<td>");
                 writer.WriteLine("<h3>" + name + original_name + "</h3><br>");
                 writer.WriteLine(typ + "<br>");

@@ -578,16 +578,14 @@ namespace Animeverwalter
 
 
         /// <summary>
-        /// Schließt Programm
+        /// Schließt das Popup
         /// </summary>
         private void button_exit_Click(object sender, EventArgs e)
         {
             // The note appears only for "Save" when no save path has been set yet.
             if (value == "Save" && dbLoader.savepath == "")
                 MessageBox.Show("Ohne diese Eingabe wird das Programm möglicherweise nicht richtig funktionieren. Sie können dies jedoch in den Optionen ändern.", "Hinweis",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-            // Application.Exit ends the whole program, not just this popup, whichever value was
-            // passed.
-            Application.Exit();
+            this.Close();
  
         }
 

@@ -51,7 +51,7 @@ namespace Animeverwalter
         {
             InitializeComponent();
 
-            BackgroundImage = Image.FromFile(Directory.GetCurrentDirectory() + "\\Resources\\Animeverwalter.jpg");
+            BackgroundImage = Image.FromFile(Path.Combine(Directory.GetCurrentDirectory(), "Resources", "Animeverwalter.jpg"));
 
             Version currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             version = currentVersion.ToString();
@@ -63,8 +63,8 @@ namespace Animeverwalter
             path_data = Directory.GetCurrentDirectory() + "\\Animelist.xml";
             path_genre = Directory.GetCurrentDirectory() + "\\Genrelist.xml";
             path_settings = Directory.GetCurrentDirectory() + "\\Settings.xml";
-            path_cover = Directory.GetCurrentDirectory() + "\\Resources\\Covers\\";
-            noimage = Directory.GetCurrentDirectory() + "\\Resources\\nocover.png";
+            path_cover = Path.Combine(Directory.GetCurrentDirectory(), "Resources", "Covers") + Path.DirectorySeparatorChar;
+            noimage = Path.Combine(Directory.GetCurrentDirectory(), "Resources", "nocover.png");
             temp = Directory.GetCurrentDirectory() + "\\Temp";
             backup = Directory.GetCurrentDirectory() + "\\Backup\\";
 

@@ -145,6 +145,7 @@ namespace Animeverwalter.Datei
 			// 
 			// listBox_genres
 			// 
+			this.listBox_genres.ContextMenuStrip = this.contextMenuStrip1;
 			this.listBox_genres.FormattingEnabled = true;
 			this.listBox_genres.Location = new System.Drawing.Point(12, 12);
 			this.listBox_genres.Name = "listBox_genres";
