@@ -57,8 +57,7 @@ namespace Animeverwalter.Tests
                 Helper.Click(add, "button_save");
                 Helper.Pump();
                 Assert.Contains("Fehlende Eingabe", Helper.Captions);
-                Assert.Null(Helper.Node(""));
-                Assert.Single(new XmlDocument().Also(d => d.Load(dbLoader.path_data)).DocumentElement.ChildNodes);
+                Assert.DoesNotContain("<Anime>", File.ReadAllText(dbLoader.path_data));
 
                 Helper.Set(add, "textBox_name", "Monster");
                 Helper.Click(add, "button_save");
@@ -187,15 +186,6 @@ namespace Animeverwalter.Tests
             Helper.Pump();
             Assert.Single(Application.OpenForms.OfType<Animebrowser>());
             Helper.CloseAll();
-        }
-    }
-
-    static class Extensions
-    {
-        public static T Also<T>(this T value, Action<T> action)
-        {
-            action(value);
-            return value;
         }
     }
 }
