@@ -319,7 +319,8 @@ namespace Animeverwalter
             {
                 bild = dbLoader.noimage;
             }
-            pictureBox1_cover.BackgroundImage = System.Drawing.Image.FromFile(bild);
+            // Read from a copy in memory, so the cover file is not kept open while it is shown.
+            pictureBox1_cover.BackgroundImage = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(bild)));
             pictureBox1_cover.BackgroundImageLayout =
             ImageLayout.Tile;
             showRating();
@@ -436,6 +437,8 @@ namespace Animeverwalter
             }
             catch
             {
+                // The folder could not be listed, so files is emptied along with the list.
+                files = new string[0];
                 MessageBox.Show("Es ist ein Fehler aufgetreten.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -444,8 +447,9 @@ namespace Animeverwalter
         {
             // The list entry is relative, so the field savepath is put in front of it.
             // Process.Start then opens the file with its associated program. With nothing
-            // selected, SelectedItem is null.
-            Process.Start(savepath + listBox_episodes.SelectedItem.ToString());
+            // selected, SelectedItem is null and nothing is played.
+            if (listBox_episodes.SelectedItem != null)
+                Process.Start(savepath + listBox_episodes.SelectedItem.ToString());
         }
 
         private void listBox_episodes_DragOver(object sender, DragEventArgs e)

@@ -236,11 +236,12 @@ namespace Animeverwalter
 
                 string cover_path_temp = cover_path;
                 // The extension is the text after the last dot, e.g. "cover.jpg" gives "jpg"; the
-                // copy is named series name + "." + extension. A path with no dot yields the whole path.
+                // copy is named row number + "." + extension, which is unique and a valid file name
+                // whatever the title. A path with no dot yields the whole path.
                 string[] cover_ending = cover_path_temp.Split('.');
                 string cover_extension = cover_ending[cover_ending.Length - 1];
                 if(cover_path != "")
-                    File.Copy(cover_path, (savefilepath + "\\Animelist\\Resources\\Covers\\" + name + "." + cover_extension), true);
+                    File.Copy(cover_path, (savefilepath + "\\Animelist\\Resources\\Covers\\" + i + "." + cover_extension), true);
 
                 // As in the text export, every file under the episode folder counts as an episode.
                 string[] episodes = Directory.GetFiles(row.ChildNodes[6].InnerText, "*", SearchOption.AllDirectories);
@@ -249,7 +250,7 @@ namespace Animeverwalter
                 writer.WriteLine("<div id='anime'>");  
                 writer.WriteLine("<table border='0' width='600' cellspacing='0' cellpadding='0'><tr>");
                 if (cover_path != "")
-                    writer.WriteLine("<td><img src='Resources/Covers/" + name + "." + cover_extension + "' width='280' height='280'></td>");
+                    writer.WriteLine("<td><img src='Resources/Covers/" + i + "." + cover_extension + "' width='280' height='280'></td>");
                 writer.WriteLine("<td>");
                 writer.WriteLine("<h3>" + name + original_name + "</h3><br>");
                 writer.WriteLine(typ + "<br>");

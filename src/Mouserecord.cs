@@ -393,12 +393,11 @@ namespace Animeverwalter
         private void settings()
         {
             //Wenn ein Design existiert, Designpath (Path deshalb, weil nur der Pfad in setting.xml gespeichert wird) eintragen
-            if (dbLoader.starterdesign != "")
+            if (dbLoader.starterdesign != "" && File.Exists(dbLoader.starterdesign))
             {
-                    // Image.FromFile throws if the file is missing or is not an image, and the
-                    // exception leaves the constructor. The file stays open while the image is in
-                    // use.
-                    this.BackgroundImage = Image.FromFile(dbLoader.starterdesign);
+                    // A missing file leaves the default colour. The image is read from a copy in
+                    // memory, so the file is not kept open while the image is in use.
+                    this.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(dbLoader.starterdesign)));
                     this.BackgroundImageLayout = ImageLayout.Stretch;
             }else
             {
@@ -687,10 +686,10 @@ namespace Animeverwalter
         }
 
         /// <summary>
-        /// The copy loop runs on the UI thread inside Load, so the window is shown only after the
-        /// loop ends or throws.
+        /// Each file is copied on a worker thread; Load returns at the first await, so the window
+        /// is shown and its buttons work while the copy goes on.
         /// </summary>
-        private void Kopiervorgang_Load(object sender, EventArgs e)
+        private async void Kopiervorgang_Load(object sender, EventArgs e)
         {
             label1.Text = "Dateien werden kopiert nach " + dest;
             background.Text = "Abbrechen";
@@ -702,11 +701,10 @@ namespace Animeverwalter
             try
             {
                 progressBar1.Visible = true;
-                // Minimum and Value both start at 1, and PerformStep never pushes Value past
-                // Maximum.
-                progressBar1.Minimum = 1;
+                // Minimum and Value both start at 0, so the bar is full after the last file.
+                progressBar1.Minimum = 0;
                 progressBar1.Maximum = files.Length;
-                progressBar1.Value = 1;
+                progressBar1.Value = 0;
                 progressBar1.Step = 1;
                 //Laden der Fortschrittsanzeige
 
@@ -717,7 +715,10 @@ namespace Animeverwalter
                     // Overwrite is true, so an existing file of the same name in dest is replaced.
                     // Two sources with the same file name end up as one file, and the last one
                     // copied wins.
-                    System.IO.File.Copy(files[i], destFile, true);
+                    await System.Threading.Tasks.Task.Run(() => System.IO.File.Copy(files[i], destFile, true));
+                    // Closing the window stops the copy after the current file.
+                    if (IsDisposed)
+                        return;
 
                     progressBar1.PerformStep();//je nachdem, auf welcher Datei der Kopiervorgang ist, wir das entsprechend im Indikator angezeigt, bei 5 Dateien besteht die Progressbar folglich aus 5 gleich großen Teilen bzw. hat 5 Schritte.
                 }

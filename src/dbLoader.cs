@@ -135,7 +135,7 @@ namespace Animeverwalter
 
                     string[] splittet = webversion.Split('<');
 
-                    exists = Convert.ToInt16(splittet[0]) <= Convert.ToInt16(vu);
+                    exists = Convert.ToInt64(splittet[0]) <= Convert.ToInt64(vu);
                     if (exists == false)
                     {
                         needupdate = true;
@@ -175,7 +175,7 @@ namespace Animeverwalter
                     string[] splittet = webversion.Split('<');
 
 
-                    exists = Convert.ToInt16(splittet[0]) <= Convert.ToInt16(vu);
+                    exists = Convert.ToInt64(splittet[0]) <= Convert.ToInt64(vu);
                     if (exists == false)
                     {
                         needupdate = true;
@@ -336,11 +336,11 @@ namespace Animeverwalter
         public static void settings()
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(path_settings);
-            XmlNode root = doc.DocumentElement;
-
             try
             {
+                doc.Load(path_settings);
+                XmlNode root = doc.DocumentElement;
+
                 XmlNodeList addpic = doc.GetElementsByTagName("ShowBackgroundImages");
                 addanimepic = addpic[0].InnerText;
 

@@ -98,12 +98,12 @@ namespace Animeverwalter.Datei
 			try
 			{
 			// SelectedItem becomes null when the selection is cleared, for example when
-			// deleteAnime empties the list.
+			// deleteAnime empties the list; then no series is chosen any more.
 			name = listBox1.SelectedItem.ToString();
 			}
 			catch(NullReferenceException)
 			{
-             MessageBox.Show("Keine Serie ausgewählt.","Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+             name = null;
 			}
 		}
 
@@ -141,9 +141,13 @@ namespace Animeverwalter.Datei
 			foreach(XmlNode node in current.SelectNodes("/Animelist/Anime"))
 			{
 				XmlNode nameNode = node.SelectSingleNode("Name");
-				// Only the first matching Anime is removed; if nothing matches, childnode is still
-				// null when it reaches RemoveChild.
+				// Only the first matching Anime is removed; if nothing matches, nothing is deleted.
 				if(nameNode != null && nameNode.InnerText == name) { childnode = node; break; }
+			}
+			if(childnode == null)
+			{
+				MessageBox.Show("Fehler: Keine Serie ausgewählt.","Fehlerhafte Auswahl");
+				return;
 			}
 			current.RemoveChild(childnode);
 			

@@ -280,7 +280,12 @@ namespace Animeverwalter.Datei
 
         private void deleteGenre()
         {
-            // SelectedItem is null when nothing is selected, and ToString then throws.
+            // SelectedItem is null when nothing is selected, and then nothing is deleted.
+            if (listBox_genres.SelectedItem == null)
+            {
+                MessageBox.Show("Fehler: Kein Genre ausgewählt.", "Fehlerhafte Auswahl");
+                return;
+            }
             String val = listBox_genres.SelectedItem.ToString();
             //Selektiire aus XML
             XmlDocument doc = new XmlDocument();

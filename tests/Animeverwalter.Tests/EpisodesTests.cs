@@ -109,6 +109,27 @@ namespace Animeverwalter.Tests
                 Assert.Equal(4, episodes.Items.Count);
                 Helper.Click(series, "button_aktuell");
                 Assert.Equal("Ep01.sh", Played(dir));
+
+                // The copy window answers while it copies: closing it stops after the current file.
+                string big = Path.Combine(dir, "Ep04.mkv"), small = Path.Combine(dir, "Ep05.mkv");
+                File.WriteAllBytes(big, new byte[20000000]);
+                File.WriteAllText(small, "neu");
+                Helper.Call(series, "listBox_episodes_DragDrop", episodes, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { big, small }), 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+                Helper.Click(Helper.Open<Kopiervorgang>(), "cancel");
+                for (int i = 0; i < 50 && new FileInfo(Path.Combine(folder, "Ep04.mkv")).Length < 20000000; i++)
+                    Helper.Pump(100);
+                Helper.Pump();
+                Assert.Equal(20000000, new FileInfo(Path.Combine(folder, "Ep04.mkv")).Length);
+                Assert.False(File.Exists(Path.Combine(folder, "Ep05.mkv")));
+
+                // A missing specials folder leaves an empty list, on which next and play do nothing.
+                Directory.Delete(Path.Combine(folder, "Specials"), true);
+                Helper.Captions.Clear();
+                Helper.Click(series, "button_specials");
+                Assert.Contains("Fehler", Helper.Captions);
+                Assert.Empty(episodes.Items);
+                Helper.Click(series, "button_next");
+                Helper.Click(series, "button_aktuell");
             }
             Helper.CloseAll();
         }

@@ -14,8 +14,9 @@ namespace Animeverwalter.Tests
         {
             string cover = Path.Combine(dir, "Resources", "Covers", "naruto.png");
             File.Copy(Path.Combine(dir, "Resources", "nocover.png"), cover);
+            File.Copy(Path.Combine(dir, "Resources", "Stern.png"), Path.Combine(dir, "Resources", "Covers", "monster.png"));
             Helper.Series("Naruto", Path.Combine(dir, "Naruto"), cover);
-            Helper.Series("Monster", Path.Combine(dir, "Monster"));
+            Helper.Series("Monster", Path.Combine(dir, "Monster"), Path.Combine(dir, "Resources", "Covers", "monster.png"));
             File.WriteAllText(Path.Combine(dir, "Naruto", "Ep01.mkv"), "");
             File.WriteAllText(Path.Combine(dir, "Monster", "Ep01.mkv"), "");
             File.WriteAllText(Path.Combine(dir, "Monster", "Ep02.mkv"), "");
@@ -46,17 +47,22 @@ namespace Animeverwalter.Tests
         {
             string dir = Helper.WorkDir();
             Helper.Load();
+            string page = Path.Combine(dir, "Export", "Animelist");
             using (AnimelistExport export = ExportOfTwoSeries(dir))
             {
                 Helper.Get<RadioButton>(export, "radioButton_export_html").Checked = true;
+                // Without names each cover still gets a file of its own.
+                Helper.Get<CheckBox>(export, "checkBox_export_name").Checked = false;
+                Helper.Call(export, "exportAsHtml", Path.Combine(dir, "Export"));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "Resources", "Covers", "monster.png")), File.ReadAllBytes(Path.Combine(page, "Resources", "Covers", "2.png")));
+                Helper.Get<CheckBox>(export, "checkBox_export_name").Checked = true;
                 Helper.Call(export, "exportAsHtml", Path.Combine(dir, "Export"));
             }
-            string page = Path.Combine(dir, "Export", "Animelist");
             string html = File.ReadAllText(Path.Combine(page, "Animeliste.html"), Encoding.Unicode);
             Assert.Contains("<title>" + Environment.UserName + "'s Serienliste</title>", html);
-            Assert.Contains("<img src='Resources/Covers/Naruto.png'", html);
-            Assert.Single(Directory.GetFiles(Path.Combine(page, "Resources", "Covers")));
-            Assert.True(File.Exists(Path.Combine(page, "Resources", "Covers", "Naruto.png")));
+            Assert.Contains("<img src='Resources/Covers/1.png'", html);
+            Assert.Contains("<img src='Resources/Covers/2.png'", html);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "Resources", "nocover.png")), File.ReadAllBytes(Path.Combine(page, "Resources", "Covers", "1.png")));
             Assert.True(File.Exists(Path.Combine(page, "Resources", "Export", "bg.png")));
             Assert.Contains("<h3>Monster [Monster Original]</h3><br>", html);
             Assert.Contains("Art: Anime<br>", html);
@@ -96,6 +102,10 @@ namespace Animeverwalter.Tests
             using (Datei.Genre genres = new Datei.Genre())
             {
                 genres.Show();
+                Helper.Click(genres, "button_deletegenre");
+                Assert.Contains("Fehlerhafte Auswahl", Helper.Captions);
+                Assert.Equal(19, GenreFile().Length);
+
                 genres.listBox_genres.SelectedItem = "Drama";
                 Helper.Click(genres, "button_deletegenre");
                 Assert.DoesNotContain("Drama", GenreFile());

@@ -113,6 +113,10 @@ namespace Animeverwalter.Tests
             Helper.Click(list, "tool_edit");
             Helper.Pump();
             Assert.Contains("Fehlerhafte Auswahl", Helper.Captions);
+            Helper.Captions.Clear();
+            Helper.Click(list, "tool_deleteseries");
+            Assert.Contains("Fehlerhafte Auswahl", Helper.Captions);
+            Assert.Equal(3, names.Items.Count);
 
             names.SelectedItem = "Monster";
             Helper.Click(list, "tool_edit");

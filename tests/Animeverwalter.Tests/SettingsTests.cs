@@ -13,7 +13,8 @@ namespace Animeverwalter.Tests
         {
             string dir = Helper.WorkDir();
             Helper.Load();
-            string design = Path.Combine(dir, "Resources", "Animeverwalter.jpg");
+            string design = Path.Combine(dir, "design.jpg");
+            File.Copy(Path.Combine(dir, "Resources", "Animeverwalter.jpg"), design);
             Optionen.Einstellungen settings = new Optionen.Einstellungen();
             settings.Show();
             Assert.True(Helper.Get<CheckBox>(settings, "checkBox_draganddrop").Checked);
@@ -34,6 +35,11 @@ namespace Animeverwalter.Tests
             using (Start start = new Start())
                 Assert.NotNull(start.BackgroundImage);
             Assert.DoesNotContain("Verbindung konnte nicht hergestellt werden", Helper.Captions);
+
+            // A background image that is gone leaves the plain window.
+            File.Delete(design);
+            using (Start start = new Start())
+                Assert.Null(start.BackgroundImage);
         }
 
         [Fact]

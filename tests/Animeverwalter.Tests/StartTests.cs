@@ -42,6 +42,13 @@ namespace Animeverwalter.Tests
             Assert.True(dbLoader.needupdate);
             Assert.Contains("Neue Version verfügbar", Helper.Captions);
 
+            // 1.2.34567 is newer, too, though its number is too big for a short.
+            Helper.Captions.Clear();
+            Helper.UpdateServer("1234567");
+            new dbLoader().Dispose();
+            Assert.Contains("Neue Version verfügbar", Helper.Captions);
+            Assert.DoesNotContain("Verbindung konnte nicht hergestellt werden", Helper.Captions);
+
             Helper.Captions.Clear();
             Helper.UpdateServer("100");
             new dbLoader().Dispose();
