@@ -300,8 +300,10 @@ namespace Animeverwalter.Datei
                 XmlNode nameNode = node.SelectSingleNode("Name");
                 if (nameNode != null && nameNode.InnerText == val) { childnode = node; break; }
             }
-            // childnode stays null when no Name matches, and RemoveChild is then called with null.
-            current.RemoveChild(childnode);
+            // childnode stays null when no Name matches, for example when another genre window
+            // deleted it already; then only the list is read again.
+            if (childnode != null)
+                current.RemoveChild(childnode);
 
             doc.Save(path_genre);
 

@@ -100,8 +100,10 @@ namespace Animeverwalter.Tests
             Helper.WorkDir();
             Helper.Load();
             using (Datei.Genre genres = new Datei.Genre())
+            using (Datei.Genre other = new Datei.Genre())
             {
                 genres.Show();
+                other.Show();
                 Helper.Click(genres, "button_deletegenre");
                 Assert.Contains("Fehlerhafte Auswahl", Helper.Captions);
                 Assert.Equal(19, GenreFile().Length);
@@ -110,6 +112,10 @@ namespace Animeverwalter.Tests
                 Helper.Click(genres, "button_deletegenre");
                 Assert.DoesNotContain("Drama", GenreFile());
                 Assert.Equal(18, genres.listBox_genres.Items.Count);
+                // A window opened before still lists it; deleting it there reads the list again.
+                other.listBox_genres.SelectedItem = "Drama";
+                Helper.Click(other, "button_deletegenre");
+                Assert.Equal(18, other.listBox_genres.Items.Count);
 
                 // The same through the list's context menu.
                 genres.listBox_genres.SelectedItem = "Horror";
