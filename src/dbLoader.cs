@@ -68,26 +68,22 @@ namespace Animeverwalter
             temp = Directory.GetCurrentDirectory() + "\\Temp";
             backup = Directory.GetCurrentDirectory() + "\\Backup\\";
 
-            bool exists = File.Exists(path_data);
-            if (exists == false)
+            if (!File.Exists(path_data))
             {
                 createAnimelist();
             }
 
-            exists = File.Exists(path_genre);
-            if (exists == false)
+            if (!File.Exists(path_genre))
             {
                 createGenrelist();
             }
 
-            exists = File.Exists(path_settings);
-            if (exists == false)
+            if (!File.Exists(path_settings))
             {
                 createSettings();
             }
 
-            exists = Directory.Exists(path_cover);
-            if (exists == false)
+            if (!Directory.Exists(path_cover))
             {
                 Directory.CreateDirectory(path_cover);
             }
@@ -104,28 +100,24 @@ namespace Animeverwalter
             {
                 #region Delete temporary files
 
-                bool exists = File.Exists(temp + "\\Updater.exe");
-                if (exists == true)
+                if (File.Exists(temp + "\\Updater.exe"))
                 {
                     File.Copy(temp + "\\Updater.exe", Directory.GetCurrentDirectory() + "\\Updater.exe", true);
                 }
 
-                exists = Directory.Exists(Directory.GetCurrentDirectory() + "\\Temp");
-                if (exists == true)
+                if (Directory.Exists(temp))
                 {
-                    Directory.Delete(Directory.GetCurrentDirectory() + "\\Temp", true);
+                    Directory.Delete(temp, true);
                 }
 
-                exists = File.Exists(Directory.GetCurrentDirectory() + "\\update.txt");
-                if (exists == true)
+                if (File.Exists(Directory.GetCurrentDirectory() + "\\update.txt"))
                 {
                     File.Delete(Directory.GetCurrentDirectory() + "\\update.txt");
                 }
 
                 #endregion
 
-                exists = autoupdate == "1";
-                if (exists == true)
+                if (autoupdate == "1")
                 {
                     WebRequest request = WebRequest.Create(url);
                     WebResponse response = request.GetResponse();
@@ -135,8 +127,7 @@ namespace Animeverwalter
 
                     string[] splittet = webversion.Split('<');
 
-                    exists = Convert.ToInt64(splittet[0]) <= Convert.ToInt64(vu);
-                    if (exists == false)
+                    if (Convert.ToInt64(splittet[0]) > Convert.ToInt64(vu))
                     {
                         needupdate = true;
                         MessageBox.Show("Es ist eine neue Version verfügbar. Sie können diese in den Einstellungen herunterladen.", "Neue Version verfügbar", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -149,8 +140,7 @@ namespace Animeverwalter
             }
             catch
             {
-                bool exists = MessageBox.Show("Es konnte keine Verbindung zum Webserver hergestellt werden. Entweder ist der Server zurzeit nicht erreichbar oder Sie sind nicht mit dem Internet verbunden.", "Verbindung konnte nicht hergestellt werden", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry;
-                if (exists == true)
+                if (MessageBox.Show("Es konnte keine Verbindung zum Webserver hergestellt werden. Entweder ist der Server zurzeit nicht erreichbar oder Sie sind nicht mit dem Internet verbunden.", "Verbindung konnte nicht hergestellt werden", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry)
                 {
                     checkupdate();
                 }
@@ -163,8 +153,7 @@ namespace Animeverwalter
 
             try
             {
-                bool exists = manualcheck == true;
-                if (exists == true)
+                if (manualcheck)
                 {
                     WebRequest request = WebRequest.Create(url);
                     WebResponse response = request.GetResponse();
@@ -175,15 +164,12 @@ namespace Animeverwalter
                     string[] splittet = webversion.Split('<');
 
 
-                    exists = Convert.ToInt64(splittet[0]) <= Convert.ToInt64(vu);
-                    if (exists == false)
+                    if (Convert.ToInt64(splittet[0]) > Convert.ToInt64(vu))
                     {
                         needupdate = true;
-                        exists = splittet[1] == "true";
-                        if (exists == true)
+                        if (splittet[1] == "true")
                         {
-                            exists = MessageBox.Show("Es ist eine neue Version verfügbar, welche neue Dateien enthält. Wollen Sie diese herunterladen?", "Neue Version verfügbar", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes;
-                            if (exists == true)
+                            if (MessageBox.Show("Es ist eine neue Version verfügbar, welche neue Dateien enthält. Wollen Sie diese herunterladen?", "Neue Version verfügbar", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                             {
                                 System.Diagnostics.Process.Start("http://downloads.example/projects/animeverwalter/?page=download");
                                 Application.ExitThread();
@@ -191,8 +177,7 @@ namespace Animeverwalter
                         }
                         else
                         {
-                            exists = MessageBox.Show("Es ist eine neue Version verfügbar. Jetzt herunterladen?", "Neue Version verfügbar", MessageBoxButtons.YesNo) == DialogResult.Yes;
-                            if (exists == true)
+                            if (MessageBox.Show("Es ist eine neue Version verfügbar. Jetzt herunterladen?", "Neue Version verfügbar", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
                                 System.Diagnostics.Process.Start(Directory.GetCurrentDirectory() + "\\Updater.exe");
                                 Application.Exit();
@@ -207,8 +192,7 @@ namespace Animeverwalter
             }
             catch
             {
-                bool exists = MessageBox.Show("Es konnte keine Verbindung zum Webserver hergestellt werden. Entweder ist der Server zurzeit nicht erreichbar oder Sie sind nicht mit dem Internet verbunden.", "Verbindung konnte nicht hergestellt werden", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry;
-                if (exists == true)
+                if (MessageBox.Show("Es konnte keine Verbindung zum Webserver hergestellt werden. Entweder ist der Server zurzeit nicht erreichbar oder Sie sind nicht mit dem Internet verbunden.", "Verbindung konnte nicht hergestellt werden", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry)
                 {
                     update();
                 }
@@ -282,7 +266,7 @@ namespace Animeverwalter
                 root.AppendChild(Genres1);
             }
 
-            doc.Save(@path_genre);
+            doc.Save(path_genre);
         }
 
         void createSettings()
@@ -339,7 +323,6 @@ namespace Animeverwalter
             try
             {
                 doc.Load(path_settings);
-                XmlNode root = doc.DocumentElement;
 
                 XmlNodeList addpic = doc.GetElementsByTagName("ShowBackgroundImages");
                 addanimepic = addpic[0].InnerText;
@@ -365,11 +348,9 @@ namespace Animeverwalter
                 XmlNodeList cs = doc.GetElementsByTagName("CreateSpecials");
                 createspecials = cs[0].InnerText;
 
-                bool exists = savepath == "";
-                if (exists == true)
+                if (savepath == "")
                 {
-                    exists = msgoff == false;
-                    if (exists == true)
+                    if (!msgoff)
                     {
                         MessageBox.Show("Es wurde noch kein Standard-Speicherpfad festgelegt. Auch wenn es nur optional ist, wird empfohlen, diesen in den Einstellungen festzulegen.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         msgoff = true;
