@@ -289,31 +289,30 @@ namespace Animeverwalter
             // alternative name, 3 genre, 4 info, 5 cover path, 6 folder, 7 producer, 8 publisher,
             // 9 rating, 10 year. The bookmark is the last child. Reordering the XML breaks every
             // index used in this class.
-            XmlNode s3 = root.SelectSingleNode("/Animelist/Anime[Name=" + xpathLiteral(name) + "]");
+            XmlNode anime = root.SelectSingleNode("/Animelist/Anime[Name=" + xpathLiteral(name) + "]");
             string bild;
             // An empty alternative name shows nothing; otherwise it appears in brackets on a
             // second line under the name.
-            if(s3.ChildNodes[2].InnerText != "")
-                name_2 = "[" + s3.ChildNodes[2].InnerText + "]";
+            if(anime.ChildNodes[2].InnerText != "")
+                name_2 = "[" + anime.ChildNodes[2].InnerText + "]";
             else
                 name_2 = "";
             label1.Text = "Bewertung";
-            label_name.Text = s3.ChildNodes[0].InnerText + "\n" + name_2;
-            label_original.Text = s3.ChildNodes[1].InnerText;
-            label_genre.Text = s3.ChildNodes[3].InnerText;
-            textBox_info.Text = s3.ChildNodes[4].InnerText;
-            savepath = s3.ChildNodes[6].InnerText;
-            label_producer.Text = s3.ChildNodes[7].InnerText;
-            label_publisher.Text = s3.ChildNodes[8].InnerText;
-            rating = s3.ChildNodes[9].InnerText;
-            label_year.Text = s3.ChildNodes[10].InnerText;
-            lesezeichen = s3.LastChild.InnerText;
-            bild = "";
+            label_name.Text = anime.ChildNodes[0].InnerText + "\n" + name_2;
+            label_original.Text = anime.ChildNodes[1].InnerText;
+            label_genre.Text = anime.ChildNodes[3].InnerText;
+            textBox_info.Text = anime.ChildNodes[4].InnerText;
+            savepath = anime.ChildNodes[6].InnerText;
+            label_producer.Text = anime.ChildNodes[7].InnerText;
+            label_publisher.Text = anime.ChildNodes[8].InnerText;
+            rating = anime.ChildNodes[9].InnerText;
+            label_year.Text = anime.ChildNodes[10].InnerText;
+            lesezeichen = anime.LastChild.InnerText;
             // An empty cover path falls back to the placeholder image from dbLoader, so
-            // Image.FromFile always gets a path.
-            if(s3.ChildNodes[5].InnerText  != "")
+            // the cover is always read from a path.
+            if(anime.ChildNodes[5].InnerText  != "")
             {
-                bild = s3.ChildNodes[5].InnerText;
+                bild = anime.ChildNodes[5].InnerText;
             }
             else
             {
@@ -398,7 +397,7 @@ namespace Animeverwalter
                 listBox_episodes.Items.Clear();
                 // SearchOption.AllDirectories means the main listing also includes files inside
                 // the specials subfolder.
-                files = Directory.GetFiles(@savepath, "*", SearchOption.AllDirectories);
+                files = Directory.GetFiles(savepath, "*", SearchOption.AllDirectories);
                 if (files.Length < 1)
                 {
                     MessageBox.Show("Es existieren keine Dateien in diesem Ordner", "Fehlende Dateien", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);

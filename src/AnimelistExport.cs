@@ -234,11 +234,10 @@ namespace Animeverwalter
 
                 animecounter = root.ChildNodes.Count-1;
 
-                string cover_path_temp = cover_path;
                 // The extension is the text after the last dot, e.g. "cover.jpg" gives "jpg"; the
                 // copy is named row number + "." + extension, which is unique and a valid file name
                 // whatever the title. A path with no dot yields the whole path.
-                string[] cover_ending = cover_path_temp.Split('.');
+                string[] cover_ending = cover_path.Split('.');
                 string cover_extension = cover_ending[cover_ending.Length - 1];
                 if(cover_path != "")
                     File.Copy(cover_path, (savefilepath + "\\Animelist\\Resources\\Covers\\" + i + "." + cover_extension), true);

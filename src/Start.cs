@@ -314,8 +314,8 @@ namespace Animeverwalter
         /// </summary>
         private void button_playlist_Click(object sender, EventArgs e)
         {
-            Animebrowser gen = new Animebrowser();
-            gen.Show();
+            Animebrowser browser = new Animebrowser();
+            browser.Show();
         }
 
         /// <summary>
@@ -633,17 +633,17 @@ namespace Animeverwalter
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.XmlResolver = null;
             doc.Load(dbLoader.path_genre);
-            System.Xml.XmlNode xmlr = doc.DocumentElement;//Wurzelelement der XML-Datei
-            System.Xml.XmlElement element1 = doc.CreateElement("Genre");//erstellt neues Tag 'Genre'
-            System.Xml.XmlElement element2;//Kindelement 'Name' von Genre, wird dann gefüllt
+            System.Xml.XmlNode root = doc.DocumentElement;//Wurzelelement der XML-Datei
+            System.Xml.XmlElement genreElement = doc.CreateElement("Genre");//erstellt neues Tag 'Genre'
+            System.Xml.XmlElement nameElement;//Kindelement 'Name' von Genre, wird dann gefüllt
 
 
-            element2 = doc.CreateElement("Name");
-            element2.InnerText = textBox_insert.Text;
-            element1.AppendChild(element2);
+            nameElement = doc.CreateElement("Name");
+            nameElement.InnerText = textBox_insert.Text;
+            genreElement.AppendChild(nameElement);
             // There is no check for an existing genre of the same name, so duplicates get their
             // own element.
-            xmlr.AppendChild(element1);
+            root.AppendChild(genreElement);
 
             doc.Save(dbLoader.path_genre);
             // A new genre window is opened so the list shows the new entry. Any genre window
@@ -710,8 +710,8 @@ namespace Animeverwalter
 
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string filen = Path.GetFileName(files[i]);
-                    string destFile = System.IO.Path.Combine(dest, filen);
+                    string fileName = Path.GetFileName(files[i]);
+                    string destFile = System.IO.Path.Combine(dest, fileName);
                     // Overwrite is true, so an existing file of the same name in dest is replaced.
                     // Two sources with the same file name end up as one file, and the last one
                     // copied wins.

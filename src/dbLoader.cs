@@ -259,11 +259,11 @@ namespace Animeverwalter
 
             foreach (string Genre in Genres)
             {
-                XmlElement Genres1 = doc.CreateElement("Genre");
-                XmlElement Genres2 = doc.CreateElement("Name");
-                Genres2.InnerText = Genre;
-                Genres1.AppendChild(Genres2);
-                root.AppendChild(Genres1);
+                XmlElement genreElement = doc.CreateElement("Genre");
+                XmlElement nameElement = doc.CreateElement("Name");
+                nameElement.InnerText = Genre;
+                genreElement.AppendChild(nameElement);
+                root.AppendChild(genreElement);
             }
 
             doc.Save(path_genre);

@@ -218,9 +218,9 @@ namespace Animeverwalter.Datei
 
 				// Every child of the root becomes an entry, using the full InnerText of the node;
 				// readGenres uses only the first child's text.
-				foreach(XmlNode test in current.ChildNodes)
+				foreach(XmlNode node in current.ChildNodes)
 				{
-					listBox_genres.Items.Add(test.InnerText);
+					listBox_genres.Items.Add(node.InnerText);
 				}
 		}
 
